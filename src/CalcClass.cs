@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Globalization;
+
+namespace memoCalc
+{
+    public class CalcClass
+    {
+
+        private double calcanswer;
+        private string line1Log = "";
+        public string LineLog { get { return line1Log; } }
+        String[] OperatorsD = {"+","-","/","*","+/-","Sqrt", "1/x"};
+
+        protected MainForm frm;
+        List<string> add_Change = new List<string>();
+        public CalcClass(MainForm Frm) { frm = Frm; }
+        string error = "";
+
+        public void ChoiceMethod(string Tag)
+        {
+            add_Change.Add(Tag);
+        }
+        public double StringAsDouble(string s)
+        {
+            // Commas become the invariant '.', so "1,5" and "1.5" both read as 1.5. Text that is
+            // not a number throws FormatException.
+            return Double.Parse(s.Replace(",", CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator), CultureInfo.InvariantCulture);
+        }
+        public string NumCount()
+        {
+            calcanswer = 0;
+            double xtraDouble = 0;
+            line1Log = "";
+            string operat = "";
+            int addArrC = add_Change.Count;
+            try
+            {
+                // The first token is the starting value. If the list is empty or that token does
+                // not parse, the exception is swallowed and the start stays 0.
+                calcanswer = StringAsDouble(add_Change[0]);
+                frm.listLog.Items.Add(calcanswer.ToString());
+                // Selecting the last item scrolls the log to it. Resetting to -1 then leaves
+                // nothing highlighted.
+                frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
+                frm.listLog.SelectedIndex = -1;
+            }
+            catch (Exception ) { }
+            int numberr = 0;
+            for (int t = 1; t < addArrC; t++)
+            {
+
+                // Any token that is not an integer is taken as an operator, and t then moves on to
+                // the token after it as its operand. Example: "3","+","4" gives operat "+", then 3
+                // + 4 = 7.
+                if (!int.TryParse(add_Change[t], out numberr))
+                {
+
+                    //работа над оператором
+                    operat = defMArray1ItemOper(add_Change[t]);
+                    t++;
+                    //работа над оператором
+
+                }
+                // When an operator is the last token, it runs with the previous operand. The unary
+                // operators ignore that operand, so a trailing "Sqrt" still works.
+                if (t < addArrC)
+                {
+                    //работа над цифрой
+                    if (defMArray1ItemNum(add_Change[t]))
+                    {
+                        xtraDouble = StringAsDouble(add_Change[t]);
+
+                        //отправка данных в основную часть вычисления
+                        calcanswer = Main_action(xtraDouble, operat);
+                        //отправка данных в основную часть вычисления
+
+                        frm.listLog.Items.Add(operat);
+                        frm.listLog.Items.Add(xtraDouble);
+                        frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
+                        frm.listLog.SelectedIndex = -1;
+                    }
+                    //работа над цифрой
+                }
+                else
+                {
+                    //отправка данных в основную часть вычисления
+                    calcanswer = Main_action(xtraDouble, operat);
+                    //отправка данных в основную часть вычисления
+                    frm.listLog.Items.Add(operat);
+                    frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
+                    frm.listLog.SelectedIndex = -1;
+                }
+            }
+            frm.listLog.Items.Add(" = ");
+            frm.listLog.Items.Add(calcanswer.ToString());
+            frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
+            frm.listLog.SelectedIndex = -1;
+            // Clearing the tokens makes the next calculation start from an empty list.
+            add_Change.Clear();
+            return calcanswer.ToString();
+        }
+        /// <summary>
+        /// Reports whether the tag parses as a number by the same rules as StringAsDouble.
+        /// </summary>
+        private bool defMArray1ItemNum(string tag)
+        {
+            bool isNumeric = false;
+            try
+            {
+                // для одного числа понимает, что число
+                StringAsDouble(tag);
+                isNumeric = true;
+            }
+            catch (Exception ee)
+            {
+                error = ee.ToString();
+                isNumeric = false;
+            }
+
+            return isNumeric;
+        }
+        /// <summary>
+        /// An unknown tag gives "", and Main_action then leaves calcanswer unchanged.
+        /// </summary>
+        private string defMArray1ItemOper(string tag)
+        {
+            string mOper = "";
+            foreach (string znakk in OperatorsD)
+            {
+                if (tag == znakk)
+                {
+                    mOper = znakk;
+                    break;
+                }
+                else
+                    mOper = "";
+            }
+
+            return mOper;
+        }
+        /// <summary>
+        /// Applies one operator to the running total. This is double arithmetic, so dividing by 0
+        /// or "1/x" of 0 gives Infinity or NaN rather than throwing. Sqrt of a negative total gives
+        /// NaN.
+        /// </summary>
+        private double Main_action(double num, string action)
+        {
+            if (action != "")
+            {
+                switch (action)
+                {
+                    case "+":
+                        calcanswer += num;
+                        break;
+                    case "-":
+                        calcanswer -= num;
+                        break;
+                    case "/":
+                        calcanswer /= num;
+                        break;
+                    case "*":
+                        calcanswer *= num;
+                        break;
+                    case "+/-":
+                        calcanswer *= -1;
+                        break;
+                    case "Sqrt":
+                        calcanswer = Math.Sqrt(calcanswer);
+                        break;
+                    case "1/x":
+                        calcanswer = 1 / calcanswer;
+                        break;
+                }
+                action = "";
+            }
+
+
+                       return calcanswer;
+        }
+    }
+}
