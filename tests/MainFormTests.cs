@@ -1,0 +1,98 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace memoCalc.Tests
+{
+    /// <summary>
+    /// The jobs of a shown MainForm, driven through its real buttons, display and history.
+    /// </summary>
+    [TestFixture]
+    public class MainFormTests
+    {
+        private MainForm form;
+
+        [SetUp]
+        public void SetUp()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+            form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            form.Dispose();
+        }
+
+        private T Find<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private string Display { get { return Find<TextBox>("txtWatch").Text; } }
+        private string Sign { get { return Find<Label>("lab1").Text; } }
+        private string[] History { get { return form.listLog.Items.Cast<object>().Select(i => i.ToString()).ToArray(); } }
+
+        /// <summary>Clicks the keypad: digits, "." and + - * / = C.</summary>
+        private void Press(string keys)
+        {
+            foreach (char key in keys)
+                Click(Char.IsDigit(key) ? "btNum" + key
+                      : new[] { "btPlus", "btMinus", "btMultiply", "btShare", "btCount", "btClear", "btDot" }["+-*/=C.".IndexOf(key)]);
+        }
+
+        private void Click(string button)
+        {
+            Find<Button>(button).PerformClick();
+        }
+
+        [Test]
+        public void StartsWithItsResources()
+        {
+            Assert.IsTrue(form.Visible);
+            Assert.IsNotNull(Find<Button>("btSQRT").Image);
+        }
+
+        [Test]
+        public void KeypadEntersNumber()
+        {
+            Press("12.5");
+            Assert.AreEqual("12.5", Display);
+        }
+
+        [Test]
+        public void BinaryOperationShowsAndLogsResult()
+        {
+            Press("12+3=");
+            Assert.AreEqual("15", Display);
+            Assert.AreEqual("=", Sign);
+            CollectionAssert.AreEqual(new[] { "12", "+", "3", " = ", "15" }, History);
+        }
+
+        [Test]
+        public void UnaryOperationsShowResultAtOnce()
+        {
+            Press("9"); Click("btSQRT");
+            Assert.AreEqual("3", Display); Assert.AreEqual("√", Sign);
+            Press("C4"); Click("bt1x");
+            Assert.AreEqual("0,25", Display); Assert.AreEqual("1/x", Sign);
+            Press("C2"); Click("btPlusMinus");
+            Assert.AreEqual("-2", Display); Assert.AreEqual("+/-", Sign);
+        }
+
+        [Test]
+        public void ClearEmptiesDisplayAndOperand()
+        {
+            Press("7C");
+            Assert.AreEqual("", Display);
+            Press("3=");
+            Assert.AreEqual("3", Display);
+        }
+    }
+}
