@@ -725,7 +725,10 @@ namespace memoCalc
                     e.Handled = true;
                 }
             }
-            enterNumKb(e.KeyChar.ToString());
+            // strNum takes a key only when the box takes it; Backspace takes back its last character.
+            if (e.KeyChar == 8 && strNum.Length > 0)
+                strNum = strNum.Remove(strNum.Length - 1);
+            enterNumKb(e.Handled || e.KeyChar == 8 ? "" : e.KeyChar.ToString());
         }
 
         void MainForm_Shown(object sender, EventArgs e)
@@ -816,7 +819,7 @@ namespace memoCalc
         // - расфокусируем listLog, фокус в textBox, скрываем каретку
         private void txtWatchFocus()
         {
-            txtWatch.SelectionLength = 0; txtWatch.SelectionStart = 0;
+            txtWatch.SelectionLength = 0; txtWatch.SelectionStart = txtWatch.Text.Length;
             // HideCaret must follow Focus, because the caret exists only once the box has focus.
             txtWatch.Focus();HideCaret(txtWatch.Handle); 
             // The colours mark which of the two controls is active. listLog_Click swaps them back.

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -52,6 +53,20 @@ namespace memoCalc.Tests
             Find<Button>(button).PerformClick();
         }
 
+        /// <summary>Types into the display: each key goes to the box's own WndProc as WM_CHAR.</summary>
+        private void Type(string keys)
+        {
+            TextBox box = Find<TextBox>("txtWatch");
+            foreach (char key in keys)
+                Raise(box, "WndProc", Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero));
+        }
+
+        /// <summary>Calls a protected Control method, as real input does.</summary>
+        private static void Raise(Control control, string method, params object[] args)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
+        }
+
         [Test]
         public void StartsWithItsResources()
         {
@@ -93,6 +108,31 @@ namespace memoCalc.Tests
             Assert.AreEqual("", Display);
             Press("3=");
             Assert.AreEqual("3", Display);
+        }
+
+        [Test]
+        public void TypedNumberKeepsOperandInStepWithBox()
+        {
+            Type("12\b3a");
+            Assert.AreEqual("13", Display);
+            Press("=");
+            Assert.AreEqual("13", Display);
+        }
+
+        [Test]
+        public void TypedLeadingAndSecondDotsAreRefused()
+        {
+            Type(".5.5.");
+            Assert.AreEqual("5.5", Display);
+        }
+
+        [Test]
+        public void TypedOperatorsAndEnterShowAndLogResult()
+        {
+            Type("5*4-2\r");
+            Assert.AreEqual("18", Display);
+            Assert.AreEqual("=", Sign);
+            Assert.Contains("18", History);
         }
     }
 }
