@@ -620,6 +620,7 @@ namespace memoCalc
             txtWatch.Text = s;
             strNum = s;
             lab1.Text = "=";
+            itag = 13;
         }
         void btShare_Click(object sender, EventArgs e)
         {
@@ -632,8 +633,8 @@ namespace memoCalc
 
         private void enterNum(string num)
         {
-            // After an operator the display is cleared so the digit starts a new operand.
-            if (itag == 1) {
+            // After an operator or a result the display is cleared so the digit starts a new operand.
+            if (itag == 1 || itag == 13) {
                 txtWatch.Clear(); itag = 0;
             }
             txtWatch.Text += num;
@@ -763,8 +764,8 @@ namespace memoCalc
         {
             string sItem = listLog.Text;
             double d;
-            NumberStyles styles = NumberStyles.AllowDecimalPoint;
-            // Only AllowDecimalPoint is given, so an entry with a sign fails to parse and the
+            NumberStyles styles = NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign;
+            // A line that is not a number (an operator, " = ", an empty line) fails to parse and the
             // double-click does nothing. With no item selected the text is empty and also fails.
             if (Double.TryParse(sItem, styles, CultureInfo.CreateSpecificCulture("ru-RU"), out d) == true)
             {// if true - ок

@@ -134,5 +134,30 @@ namespace memoCalc.Tests
             Assert.AreEqual("=", Sign);
             Assert.Contains("18", History);
         }
+
+        [Test]
+        public void AfterResultDigitStartsNewNumberAndOperatorGoesOn()
+        {
+            Press("2+3=7");
+            Assert.AreEqual("7", Display);
+            Press("+1=+1=");
+            Assert.AreEqual("9", Display);
+            Click("btSQRT"); Press("4");
+            Assert.AreEqual("4", Display);
+        }
+
+        [Test]
+        public void DoubleClickedHistoryNumberIsReused()
+        {
+            Press("2"); Click("btPlusMinus"); Press("C");
+            form.listLog.SelectedIndex = form.listLog.Items.IndexOf("-2");
+            Raise(form.listLog, "OnDoubleClick", EventArgs.Empty);
+            Assert.AreEqual("-2", Display);
+            Press("+5=");
+            Assert.AreEqual("3", Display);
+            form.listLog.SelectedIndex = form.listLog.Items.IndexOf("+");
+            Raise(form.listLog, "OnDoubleClick", EventArgs.Empty);
+            Assert.AreEqual("3", Display);
+        }
     }
 }
