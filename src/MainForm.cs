@@ -536,6 +536,8 @@ namespace memoCalc
             // The InitializeComponent() call is required for Windows Forms designer support.
             //
             InitializeComponent();
+            // Mono gives every TextBox an edit menu that wins over contMenu; on Windows it is already empty.
+            txtWatch.ContextMenu = null;
         }
 
         void Form1_Load(object sender, EventArgs e)

@@ -159,5 +159,66 @@ namespace memoCalc.Tests
             Raise(form.listLog, "OnDoubleClick", EventArgs.Empty);
             Assert.AreEqual("3", Display);
         }
+
+        /// <summary>Right-clicks the display and clicks an item of the menu that opens.</summary>
+        private ToolStripItem MenuItem(int index)
+        {
+            TextBox box = Find<TextBox>("txtWatch");
+            Raise(box, "WndProc", Message.Create(box.Handle, 0x007B, box.Handle, IntPtr.Zero)); // WM_CONTEXTMENU
+            Assert.IsTrue(box.ContextMenuStrip.Visible);
+            ToolStripItem item = box.ContextMenuStrip.Items[index];
+            item.PerformClick();
+            return item;
+        }
+
+        [Test]
+        public void MenuHidesAndShowsHistory()
+        {
+            int height = form.Height, kbdTop = Find<Panel>("PanelKbd").Top, calcTop = Find<Panel>("PanelCalc").Top;
+            int list = form.listLog.Height;
+            ToolStripItem item = MenuItem(0);
+            Assert.IsFalse(form.listLog.Visible);
+            Assert.AreEqual(height - list, form.Height);
+            Assert.AreEqual(kbdTop - list, Find<Panel>("PanelKbd").Top);
+            Assert.AreEqual(calcTop - list, Find<Panel>("PanelCalc").Top);
+            Assert.AreEqual("Показать историю вычислений", item.Text);
+            MenuItem(0);
+            Assert.IsTrue(form.listLog.Visible);
+            Assert.AreEqual(height, form.Height);
+            Assert.AreEqual(kbdTop, Find<Panel>("PanelKbd").Top);
+            Assert.AreEqual(calcTop, Find<Panel>("PanelCalc").Top);
+            Assert.AreEqual("Скрыть историю вычислений", item.Text);
+        }
+
+        [Test]
+        public void MenuHidesAndShowsKeypad()
+        {
+            Panel keypad = Find<Panel>("PanelKbd");
+            int height = form.Height;
+            ToolStripItem item = MenuItem(1);
+            Assert.IsFalse(keypad.Visible);
+            Assert.AreEqual(height - keypad.Height, form.Height);
+            Assert.AreEqual("Показать клавиатуру", item.Text);
+            MenuItem(1);
+            Assert.IsTrue(keypad.Visible);
+            Assert.AreEqual(height, form.Height);
+        }
+
+        [Test]
+        public void MenuCopiesResult()
+        {
+            Press("12+3=");
+            MenuItem(3);
+            Assert.AreEqual("15", Clipboard.GetText());
+        }
+
+        [Test]
+        public void MenuOpensAbout()
+        {
+            MenuItem(5);
+            FormAbout about = Application.OpenForms.OfType<FormAbout>().Single();
+            Assert.IsTrue(about.Visible);
+            about.Close();
+        }
     }
 }
