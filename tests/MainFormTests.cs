@@ -174,19 +174,19 @@ namespace memoCalc.Tests
         [Test]
         public void MenuHidesAndShowsHistory()
         {
-            int height = form.Height, kbdTop = Find<Panel>("PanelKbd").Top, calcTop = Find<Panel>("PanelCalc").Top;
-            int list = form.listLog.Height;
+            Panel keypad = Find<Panel>("PanelKbd"), calc = Find<Panel>("PanelCalc");
+            int height = form.Height, kbdTop = keypad.Top, calcTop = calc.Top, list = form.listLog.Height;
             ToolStripItem item = MenuItem(0);
             Assert.IsFalse(form.listLog.Visible);
             Assert.AreEqual(height - list, form.Height);
-            Assert.AreEqual(kbdTop - list, Find<Panel>("PanelKbd").Top);
-            Assert.AreEqual(calcTop - list, Find<Panel>("PanelCalc").Top);
+            Assert.AreEqual(kbdTop - list, keypad.Top);
+            Assert.AreEqual(calcTop - list, calc.Top);
             Assert.AreEqual("Показать историю вычислений", item.Text);
             MenuItem(0);
             Assert.IsTrue(form.listLog.Visible);
             Assert.AreEqual(height, form.Height);
-            Assert.AreEqual(kbdTop, Find<Panel>("PanelKbd").Top);
-            Assert.AreEqual(calcTop, Find<Panel>("PanelCalc").Top);
+            Assert.AreEqual(kbdTop, keypad.Top);
+            Assert.AreEqual(calcTop, calc.Top);
             Assert.AreEqual("Скрыть историю вычислений", item.Text);
         }
 
