@@ -52,20 +52,20 @@ namespace memoCalc
             {
 
                 // Any token that is not an integer is taken as an operator, and t then moves on to
-                // the token after it as its operand. Example: "3","+","4" gives operat "+", then 3
-                // + 4 = 7.
+                // the token after it as its operand, unless that token is an operator too. Example:
+                // "3","+","4" gives operat "+", then 3 + 4 = 7.
                 if (!int.TryParse(add_Change[t], out numberr))
                 {
 
                     //работа над оператором
                     operat = defMArray1ItemOper(add_Change[t]);
-                    t++;
+                    if (t + 1 == addArrC || defMArray1ItemOper(add_Change[t + 1]) == "") t++;
                     //работа над оператором
 
                 }
-                // When an operator is the last token, it runs with the previous operand. The unary
-                // operators ignore that operand, so a trailing "Sqrt" still works.
-                if (t < addArrC)
+                // When an operator is the last token or another operator follows it, it runs with
+                // the previous operand. The unary operators ignore that operand, so "Sqrt" still works.
+                if (t < addArrC && defMArray1ItemOper(add_Change[t]) == "")
                 {
                     //работа над цифрой
                     if (defMArray1ItemNum(add_Change[t]))

@@ -39,6 +39,7 @@ namespace memoCalc.Tests
         public void ChainRunsLeftToRight()
         {
             Assert.AreEqual("20", Count("2", "+", "3", "*", "4"));
+            Assert.AreEqual("6", Count("9", "Sqrt", "+", "3"));
         }
 
         [Test]
