@@ -9,18 +9,18 @@ namespace memoCalc
     {
 
         private double calcanswer;
-        private string line1Log = "";
-        public string LineLog { get { return line1Log; } }
-        String[] OperatorsD = {"+","-","/","*","+/-","Sqrt", "1/x"};
+        private string lineLog = "";
+        public string LineLog { get { return lineLog; } }
+        String[] Operators = {"+","-","/","*","+/-","Sqrt", "1/x"};
 
         protected MainForm frm;
-        List<string> add_Change = new List<string>();
+        List<string> tokens = new List<string>();
         public CalcClass(MainForm Frm) { frm = Frm; }
         string error = "";
 
-        public void ChoiceMethod(string Tag)
+        public void AddToken(string token)
         {
-            add_Change.Add(Tag);
+            tokens.Add(token);
         }
         public double StringAsDouble(string s)
         {
@@ -31,15 +31,15 @@ namespace memoCalc
         public string NumCount()
         {
             calcanswer = 0;
-            double xtraDouble = 0;
-            line1Log = "";
+            double operand = 0;
+            lineLog = "";
             string operat = "";
-            int addArrC = add_Change.Count;
+            int tokenCount = tokens.Count;
             try
             {
                 // The first token is the starting value. If the list is empty or that token does
                 // not parse, the exception is swallowed and the start stays 0.
-                calcanswer = StringAsDouble(add_Change[0]);
+                calcanswer = StringAsDouble(tokens[0]);
                 frm.listLog.Items.Add(calcanswer.ToString());
                 // Selecting the last item scrolls the log to it. Resetting to -1 then leaves
                 // nothing highlighted.
@@ -47,37 +47,37 @@ namespace memoCalc
                 frm.listLog.SelectedIndex = -1;
             }
             catch (Exception ) { }
-            int numberr = 0;
-            for (int t = 1; t < addArrC; t++)
+            int number = 0;
+            for (int t = 1; t < tokenCount; t++)
             {
 
                 // Any token that is not an integer is taken as an operator, and t then moves on to
                 // the token after it as its operand, unless that token is an operator too. Example:
                 // "3","+","4" gives operat "+", then 3 + 4 = 7.
-                if (!int.TryParse(add_Change[t], out numberr))
+                if (!int.TryParse(tokens[t], out number))
                 {
 
                     //работа над оператором
-                    operat = defMArray1ItemOper(add_Change[t]);
-                    if (t + 1 == addArrC || defMArray1ItemOper(add_Change[t + 1]) == "") t++;
+                    operat = GetOperator(tokens[t]);
+                    if (t + 1 == tokenCount || GetOperator(tokens[t + 1]) == "") t++;
                     //работа над оператором
 
                 }
                 // When an operator is the last token or another operator follows it, it runs with
                 // the previous operand. The unary operators ignore that operand, so "Sqrt" still works.
-                if (t < addArrC && defMArray1ItemOper(add_Change[t]) == "")
+                if (t < tokenCount && GetOperator(tokens[t]) == "")
                 {
                     //работа над цифрой
-                    if (defMArray1ItemNum(add_Change[t]))
+                    if (IsNumber(tokens[t]))
                     {
-                        xtraDouble = StringAsDouble(add_Change[t]);
+                        operand = StringAsDouble(tokens[t]);
 
                         //отправка данных в основную часть вычисления
-                        calcanswer = Main_action(xtraDouble, operat);
+                        calcanswer = Main_action(operand, operat);
                         //отправка данных в основную часть вычисления
 
                         frm.listLog.Items.Add(operat);
-                        frm.listLog.Items.Add(xtraDouble);
+                        frm.listLog.Items.Add(operand);
                         frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
                         frm.listLog.SelectedIndex = -1;
                     }
@@ -86,7 +86,7 @@ namespace memoCalc
                 else
                 {
                     //отправка данных в основную часть вычисления
-                    calcanswer = Main_action(xtraDouble, operat);
+                    calcanswer = Main_action(operand, operat);
                     //отправка данных в основную часть вычисления
                     frm.listLog.Items.Add(operat);
                     frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
@@ -98,13 +98,13 @@ namespace memoCalc
             frm.listLog.SelectedIndex = frm.listLog.Items.Count - 1;
             frm.listLog.SelectedIndex = -1;
             // Clearing the tokens makes the next calculation start from an empty list.
-            add_Change.Clear();
+            tokens.Clear();
             return calcanswer.ToString();
         }
         /// <summary>
         /// Reports whether the tag parses as a number by the same rules as StringAsDouble.
         /// </summary>
-        private bool defMArray1ItemNum(string tag)
+        private bool IsNumber(string tag)
         {
             bool isNumeric = false;
             try
@@ -124,14 +124,14 @@ namespace memoCalc
         /// <summary>
         /// An unknown tag gives "", and Main_action then leaves calcanswer unchanged.
         /// </summary>
-        private string defMArray1ItemOper(string tag)
+        private string GetOperator(string tag)
         {
             string mOper = "";
-            foreach (string znakk in OperatorsD)
+            foreach (string oper in Operators)
             {
-                if (tag == znakk)
+                if (tag == oper)
                 {
-                    mOper = znakk;
+                    mOper = oper;
                     break;
                 }
                 else

@@ -617,7 +617,7 @@ namespace memoCalc
 
         void btCount_Click(object sender, EventArgs e)
         {
-            cl.ChoiceMethod(strNum);
+            cl.AddToken(strNum);
             String s = cl.NumCount();
             txtWatch.Text = s;
             strNum = s;
@@ -654,8 +654,8 @@ namespace memoCalc
         private void enterAction(string tag)
         {
             // The pending operand goes to cl before the operator tag.
-            cl.ChoiceMethod(strNum);
-            cl.ChoiceMethod(tag);
+            cl.AddToken(strNum);
+            cl.AddToken(tag);
             lab1.Text = tag;
             txtWatch.Text = strNum;
             strNum = "";
@@ -664,8 +664,8 @@ namespace memoCalc
         }
         private void enterActionKb(string tag)
         {
-            cl.ChoiceMethod(strNum);
-            cl.ChoiceMethod(tag);
+            cl.AddToken(strNum);
+            cl.AddToken(tag);
             strNum = ""; lab1.Text = tag;
             itag = 1;
             txtWatchFocus();
@@ -707,7 +707,7 @@ namespace memoCalc
             }
             if (e.KeyChar == 13)
             {
-                cl.ChoiceMethod(strNum);
+                cl.AddToken(strNum);
                 String s = cl.NumCount();
                 txtWatch.Text = s;
                 strNum = s;

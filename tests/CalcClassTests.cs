@@ -31,7 +31,7 @@ namespace memoCalc.Tests
         private string Count(params string[] tokens)
         {
             foreach (string token in tokens)
-                cl.ChoiceMethod(token);
+                cl.AddToken(token);
             return cl.NumCount();
         }
 
