@@ -24,7 +24,7 @@ namespace memoCalc
         private Button bt1x;
         private Button btPlusMinus;
         private Button btMultiply;
-        private Button btShare;
+        private Button btDivide;
         private Button btMinus;
         private Button btPlus;
         private Button btClear;
@@ -97,7 +97,7 @@ namespace memoCalc
         	this.bt1x = new System.Windows.Forms.Button();
         	this.btPlusMinus = new System.Windows.Forms.Button();
         	this.btMultiply = new System.Windows.Forms.Button();
-        	this.btShare = new System.Windows.Forms.Button();
+        	this.btDivide = new System.Windows.Forms.Button();
         	this.btMinus = new System.Windows.Forms.Button();
         	this.btPlus = new System.Windows.Forms.Button();
         	this.btClear = new System.Windows.Forms.Button();
@@ -197,7 +197,7 @@ namespace memoCalc
         	this.PanelKbd.Controls.Add(this.bt1x);
         	this.PanelKbd.Controls.Add(this.btPlusMinus);
         	this.PanelKbd.Controls.Add(this.btMultiply);
-        	this.PanelKbd.Controls.Add(this.btShare);
+        	this.PanelKbd.Controls.Add(this.btDivide);
         	this.PanelKbd.Controls.Add(this.btMinus);
         	this.PanelKbd.Controls.Add(this.btPlus);
         	this.PanelKbd.Controls.Add(this.btClear);
@@ -269,18 +269,18 @@ namespace memoCalc
         	this.btMultiply.UseVisualStyleBackColor = true;
         	this.btMultiply.Click += new System.EventHandler(this.btMultiply_Click);
         	// 
-        	// btShare
+        	// btDivide
         	// 
-        	this.btShare.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        	this.btShare.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        	this.btShare.ForeColor = System.Drawing.Color.Red;
-        	this.btShare.Location = new System.Drawing.Point(153, 0);
-        	this.btShare.Name = "btShare";
-        	this.btShare.Size = new System.Drawing.Size(45, 35);
-        	this.btShare.TabIndex = 38;
-        	this.btShare.Text = "/";
-        	this.btShare.UseVisualStyleBackColor = true;
-        	this.btShare.Click += new System.EventHandler(this.btShare_Click);
+        	this.btDivide.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        	this.btDivide.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        	this.btDivide.ForeColor = System.Drawing.Color.Red;
+        	this.btDivide.Location = new System.Drawing.Point(153, 0);
+        	this.btDivide.Name = "btDivide";
+        	this.btDivide.Size = new System.Drawing.Size(45, 35);
+        	this.btDivide.TabIndex = 38;
+        	this.btDivide.Text = "/";
+        	this.btDivide.UseVisualStyleBackColor = true;
+        	this.btDivide.Click += new System.EventHandler(this.btDivide_Click);
         	// 
         	// btMinus
         	// 
@@ -520,7 +520,7 @@ namespace memoCalc
         	this.Name = "MainForm";
         	this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         	this.Text = "memoCalc";
-        	this.Load += new System.EventHandler(this.Form1_Load);
+        	this.Load += new System.EventHandler(this.MainForm_Load);
         	this.Shown += new System.EventHandler(this.MainForm_Shown);
         	this.contMenu.ResumeLayout(false);
         	this.PanelKbd.ResumeLayout(false);
@@ -540,7 +540,7 @@ namespace memoCalc
             txtWatch.ContextMenu = null;
         }
 
-        void Form1_Load(object sender, EventArgs e)
+        void MainForm_Load(object sender, EventArgs e)
         {
             // cl is created only on Load, so button and key handlers must not run before the form
             // loads.
@@ -624,9 +624,9 @@ namespace memoCalc
             lab1.Text = "=";
             itag = 13;
         }
-        void btShare_Click(object sender, EventArgs e)
+        void btDivide_Click(object sender, EventArgs e)
         {
-            enterAction(btShare.Text);
+            enterAction(btDivide.Text);
         }
         void btMultiply_Click(object sender, EventArgs e)
         {
@@ -843,8 +843,7 @@ namespace memoCalc
         }
         void toolStripMenuItem4_Click(object sender, EventArgs e)
         {
-            FormAbout form2 = new FormAbout();   
-            form2.Show();
+            new FormAbout().Show();
         }
     }
 }

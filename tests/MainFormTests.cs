@@ -45,7 +45,7 @@ namespace memoCalc.Tests
         {
             foreach (char key in keys)
                 Click(Char.IsDigit(key) ? "btNum" + key
-                      : new[] { "btPlus", "btMinus", "btMultiply", "btShare", "btCount", "btClear", "btDot" }["+-*/=C.".IndexOf(key)]);
+                      : new[] { "btPlus", "btMinus", "btMultiply", "btDivide", "btCount", "btClear", "btDot" }["+-*/=C.".IndexOf(key)]);
         }
 
         private void Click(string button)
